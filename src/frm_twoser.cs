@@ -253,7 +253,7 @@ namespace sqlctrol
                     {
                         // The name is passed as the sender argument, so comboadd1 receives the
                         // database name itself.
-                        this.Invoke(new EventHandler(comboadd1), dt.Rows[i]["database_name"]);
+                        this.Invoke(new EventHandler(comboadd1), dt.Rows[i]["database_name"], EventArgs.Empty);
                     }
                 }
             }
@@ -309,7 +309,7 @@ namespace sqlctrol
                 dt = ds.Tables[0];
                 for (i = 0; i < dt.Rows.Count; i++)
                 {
-                    this.Invoke(new EventHandler(comboadd2), dt.Rows[i]["database_name"]);
+                    this.Invoke(new EventHandler(comboadd2), dt.Rows[i]["database_name"], EventArgs.Empty);
                 }
             }
             isBusy = false;
@@ -1051,7 +1051,15 @@ namespace sqlctrol
 
         private void tslbllink_Click(object sender, EventArgs e)
         {
-            Process.Start("http://www.sample-soft.example/");
+            try
+            {
+                Process.Start("http://www.sample-soft.example/");
+            }
+            catch (Win32Exception)
+            {
+                //Mono下打开网址失败时交给xdg-open
+                Process.Start("xdg-open", "http://www.sample-soft.example/");
+            }
         }
 
        
