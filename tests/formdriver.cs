@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -45,6 +47,55 @@ namespace tests
             object o = get<object>(f, name);
             if (o is Button) ((Button)o).PerformClick(); else ((ToolStripItem)o).PerformClick();
             Application.DoEvents();
+        }
+
+        // 替身SQL Server (stubs/sqlserver/start.sh 的默认设置)
+        public static string server = "localhost," + (Environment.GetEnvironmentVariable("SQLSTUB_PORT") ?? "1433");
+        public static string password = Environment.GetEnvironmentVariable("SQLSTUB_PASSWORD") ?? "sqlctrol_sa1";
+
+        public static DataTable sql(string database, string batch)
+        {
+            using (var c = new SqlConnection("Data Source=" + server + ";Initial Catalog=" + database + ";User ID=sa;Password=" + password + ";Pooling=false"))
+            {
+                var dt = new DataTable();
+                new SqlDataAdapter(batch, c).Fill(dt);
+                return dt;
+            }
+        }
+
+        // 新建测试库并执行建表脚本
+        public static void makedb(string name, string batch)
+        {
+            sql("master", "drop database if exists " + name + " with (force)");
+            sql("master", "create database " + name);
+            if (batch != null) sql(name, batch);
+        }
+
+        // 打开窗体并连接两边
+        public static frm_twoser connected(string db1, string db2)
+        {
+            var f = open();
+            set(f, "txtfwq", server); set(f, "txtuser", "sa"); set(f, "txtpwd", password); set(f, "comboBox1", db1);
+            set(f, "txtfwq2", server); set(f, "txtuser2", "sa"); set(f, "txtpwd2", password); set(f, "comboBox2", db2);
+            click(f, "butcon1");
+            Assert.True(wait(() => text(f, "tss2") == "库1连接成功!"), text(f, "tss1"));
+            click(f, "butcon2");
+            Assert.True(wait(() => text(f, "tss3") == "库2连接成功!"), text(f, "tss1"));
+            return f;
+        }
+
+        // 下一个消息框按 r 回答
+        public static void answer(DialogResult r)
+        {
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form m in Application.OpenForms)
+                {
+                    if (!(m is frm_twoser)) { t.Stop(); m.DialogResult = r; return; }
+                }
+            };
+            t.Start();
         }
 
         // 泵消息直到条件成立

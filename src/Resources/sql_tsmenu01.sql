@@ -1,0 +1,1 @@
+select @@servername as 服务器名

@@ -1,0 +1,1 @@
+select name as 数据库 from master.dbo.sysdatabases order by name

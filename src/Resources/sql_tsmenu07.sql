@@ -1,0 +1,1 @@
+select spid, loginame, hostname, program_name from master.dbo.sysprocesses
