@@ -493,8 +493,9 @@ namespace sqlctrol
                 if (mydt2.Select(a).Length == 0)
                 {
                     // The array has one slot more than the column count, so the extra value at cnt
-                    // + 1 fills the trailing "库二信息" column. That value is taken from the first row
-                    // of database 2 that has the same table name, not from the same column.
+                    // + 1 fills the trailing "库二信息" column. As database 2 has no such column, that
+                    // value is the schema_ver of the same table there. The checks below take it from
+                    // the row of the same column.
                     object[] dr1 = new object[cnt + 2];
                     dr1[0] = "库2没有指标 " + mydt1.Rows[i]["字段名"].ToString();
                     int j;
@@ -523,7 +524,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["类型"];
+                    dr1[cnt + 1] = mydt2.Select(a)[0]["类型"];
                     mydt11.Rows.Add(dr1);
                 }
                 //字符和占用长度比较,text和image没有长度
@@ -537,7 +538,7 @@ namespace sqlctrol
                         {
                             dr1[j + 1] = mydt1.Rows[i][j]; ;
                         }
-                        dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["长度"];
+                        dr1[cnt + 1] = mydt2.Select(a)[0]["长度"];
                         mydt11.Rows.Add(dr1);
                     }
                 }
@@ -552,7 +553,7 @@ namespace sqlctrol
                         {
                             dr1[j + 1] = mydt1.Rows[i][j]; ;
                         }
-                        dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["小数位数"];
+                        dr1[cnt + 1] = mydt2.Select(a)[0]["小数位数"];
                         mydt11.Rows.Add(dr1);
                     }
                 }
@@ -565,7 +566,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["允许空"];
+                    dr1[cnt + 1] = mydt2.Select(a)[0]["允许空"];
                     mydt11.Rows.Add(dr1);
                 }
                 //默认值
@@ -577,7 +578,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["默认值"];
+                    dr1[cnt + 1] = mydt2.Select(a)[0]["默认值"];
                     mydt11.Rows.Add(dr1);
                 }
                 //主键
@@ -589,7 +590,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["主键"];
+                    dr1[cnt + 1] = mydt2.Select(a)[0]["主键"];
                     mydt11.Rows.Add(dr1);
                 }
                 //标识
@@ -601,7 +602,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["标识"];
+                    dr1[cnt + 1] = mydt2.Select(a)[0]["标识"];
                     mydt11.Rows.Add(dr1);
                 }
 
