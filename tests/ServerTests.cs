@@ -35,7 +35,7 @@ namespace tests
         {
             var f = connected("sqlt_a", "sqlt_b");
             click(f, "butload");
-            Assert.True(wait(() => get<ComboBox>(f, "comboBox1").Items.Contains("sqlt_b")));
+            Assert.True(wait(() => get<ComboBox>(f, "comboBox1").Items.Contains("sqlt_b") && !busy(f)));
             click(f, "button1");
             Assert.True(wait(() => get<ComboBox>(f, "comboBox2").Items.Contains("sqlt_a")));
             f.Close();

@@ -78,10 +78,16 @@ namespace tests
             set(f, "txtfwq", server); set(f, "txtuser", "sa"); set(f, "txtpwd", password); set(f, "comboBox1", db1);
             set(f, "txtfwq2", server); set(f, "txtuser2", "sa"); set(f, "txtpwd2", password); set(f, "comboBox2", db2);
             click(f, "butcon1");
-            Assert.True(wait(() => text(f, "tss2") == "库1连接成功!"), text(f, "tss1"));
+            Assert.True(wait(() => text(f, "tss2") == "库1连接成功!" && !busy(f)), text(f, "tss1"));
             click(f, "butcon2");
-            Assert.True(wait(() => text(f, "tss3") == "库2连接成功!"), text(f, "tss1"));
+            Assert.True(wait(() => text(f, "tss3") == "库2连接成功!" && !busy(f)), text(f, "tss1"));
             return f;
+        }
+
+        // 连接或load的工作线程还在运行时, 窗体不接受新的点击
+        public static bool busy(frm_twoser f)
+        {
+            return get<bool>(f, "isBusy");
         }
 
         // 下一个消息框按 r 回答
