@@ -70,7 +70,6 @@ class session
                 if (type == 0x12) prelogin();
                 else if (type == 0x10) login(m);
                 else if (type == 0x01) batch(Encoding.Unicode.GetString(m, BitConverter.ToInt32(m, 0), m.Length - BitConverter.ToInt32(m, 0)));
-                else if (type == 0x06) done(0x20, 0);
                 else error(50000, "unsupported request " + type);
                 flush();
             }

@@ -86,9 +86,7 @@ create view sys.index_columns as
 
 create view sys.sql_modules as
   select p.oid::int as object_id, pg_get_functiondef(p.oid) as definition
-  from pg_proc p where p.pronamespace = 'dbo'::regnamespace and p.prokind in ('f', 'p')
-  union all
-  select c.oid::int, pg_get_viewdef(c.oid) from pg_class c where c.relnamespace = 'dbo'::regnamespace and c.relkind = 'v';
+  from pg_proc p where p.pronamespace = 'dbo'::regnamespace and p.prokind in ('f', 'p');
 
 create view sys.procedures as select object_id, name from sys.objects where type = 'P';
 
