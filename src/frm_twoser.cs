@@ -224,7 +224,7 @@ namespace sqlctrol
                 //下面这句是为了让线程的STAThread(单线程线程)以STA方式运行
                 mythread1.TrySetApartmentState(ApartmentState.STA);
                 mythread1.Start();
-                isBusy = false;
+                //isBusy由getDatabase1结束时清除
             }
         }
         private void getDatabase1()
@@ -243,7 +243,14 @@ namespace sqlctrol
                 mycmd = new SqlCommand(strsp, mycon1);
                 mycmd.CommandTimeout = 0;
                 sda.SelectCommand = mycmd;
-                sda.Fill(ds);
+                try
+                {
+                    sda.Fill(ds);
+                }
+                catch (SqlException sqle)//查询失败或连接断开
+                {
+                    tss1.Text = sqle.Message;
+                }
                 DataTable dt;
                 int i;
                 if (ds != null && ds.Tables.Count > 0)
@@ -281,10 +288,14 @@ namespace sqlctrol
                 //二次检测
                 if (mycon2 != null && mycon2.State == ConnectionState.Open)
                 {
+                    //isBusy由getDatabase2结束时清除
                     mythread1 = new Thread(new ThreadStart(getDatabase2));
                     mythread1.Start();
                 }
-                isBusy = false;
+                else
+                {
+                    isBusy = false;
+                }
             }
         }
 
@@ -301,7 +312,14 @@ namespace sqlctrol
             mycmd.CommandTimeout = 0;
             sda = new SqlDataAdapter();
             sda.SelectCommand = mycmd;
-            sda.Fill(ds);
+            try
+            {
+                sda.Fill(ds);
+            }
+            catch (SqlException sqle)//查询失败或连接断开
+            {
+                tss1.Text = sqle.Message;
+            }
             DataTable dt;
             int i;
             if (ds != null && ds.Tables.Count > 0)
@@ -407,7 +425,7 @@ namespace sqlctrol
             for (i = 0; i < cntrow1; i++)
             {
                 //对应对象有没有
-                if (mydt2.Select("name='" + mydt1.Rows[i]["name"].ToString() + "'").Length == 0)
+                if (mydt2.Select("name='" + mydt1.Rows[i]["name"].ToString().Replace("'", "''") + "'").Length == 0)
                 {
                     object[] dr1 = new object[cnt + 1];
                     dr1[0] = "库2没有 " + mydt1.Rows[i]["类型"] + " " + mydt1.Rows[i]["name"];
@@ -421,7 +439,7 @@ namespace sqlctrol
                 else
                 {
                     //比较版本号
-                    if (mydt2.Select("name='" + mydt1.Rows[i]["name"].ToString() + "' and schema_ver='" + mydt1.Rows[i]["schema_ver"].ToString() + "'").Length == 0)
+                    if (mydt2.Select("name='" + mydt1.Rows[i]["name"].ToString().Replace("'", "''") + "' and schema_ver='" + mydt1.Rows[i]["schema_ver"].ToString() + "'").Length == 0)
                     {
                         object[] dr1 = new object[cnt + 1];
                         dr1[0] = "库2版本号不一致 " + mydt1.Rows[i]["name"];
@@ -503,7 +521,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString() + "'")[0]["schema_ver"];
+                    dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'", "''") + "'")[0]["schema_ver"];
                     mydt11.Rows.Add(dr1);
                     continue;
                 }
@@ -655,7 +673,14 @@ namespace sqlctrol
                 mycmd.CommandTimeout = 0;
                 sda = new SqlDataAdapter();
                 sda.SelectCommand = mycmd;
-                sda.Fill(ds);
+                try
+                {
+                    sda.Fill(ds);
+                }
+                catch (SqlException sqle)
+                {
+                    tss1.Text = sqle.Message;
+                }
                 return ds;
             }
             return null;
@@ -673,7 +698,14 @@ namespace sqlctrol
                 mycmd.CommandTimeout = 0;
                 sda = new SqlDataAdapter();
                 sda.SelectCommand = mycmd;
-                sda.Fill(ds);
+                try
+                {
+                    sda.Fill(ds);
+                }
+                catch (SqlException sqle)
+                {
+                    tss1.Text = sqle.Message;
+                }
                 return ds;
             }
             return null;
@@ -689,6 +721,11 @@ namespace sqlctrol
             {
                 tss1.Text = "读取数据库2的表结构";
                 tss1.Owner.Refresh();
+                //与库1相同,选择2005时调用2005的sql
+                if (cmbver1.Text == "2005")
+                {
+                    rename += "2005";
+                }
                 cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(rename);
                 ds = new DataSet();
                 mycmd = new SqlCommand(cmdsql, mycon2);
@@ -961,10 +998,14 @@ namespace sqlctrol
 
         /// <summary>
         /// Returns the first cell of the first row from the "sqlver" resource query, run on
-        /// connection 1. Returns "-1" when no table or row comes back.
+        /// connection 1. Returns "-1" when connection 1 is not open, or no table or row comes back.
         /// </summary>
         private string issqlVer()
         {
+            if (!(mycon1 != null && mycon1.State == ConnectionState.Open))
+            {
+                return "-1";
+            }
             string tsql = sqlctrol.Properties.Resources.ResourceManager.GetString("sqlver");
             SqlDataAdapter sda;
             DataSet ds = new DataSet();
@@ -1019,9 +1060,23 @@ namespace sqlctrol
             //执行分析数据库2
             cmdsql = "SET PARSEONLY on ";
             dbdata2_Runsql(cmdsql); cmdsql = this.txtsql.Text;
-            dbdata2_Runsql(cmdsql);
+            string err = null;
+            try
+            {
+                dbdata2_Runsql(cmdsql);
+            }
+            catch (SqlException sqle)
+            {
+                err = sqle.Message;
+            }
+            //出错时也要关闭PARSEONLY,然后显示错误
             cmdsql = "SET PARSEONLY off";
             dbdata2_Runsql(cmdsql);
+            if (err != null)
+            {
+                tslmsg.Text = "....";
+                tss1.Text = err;
+            }
             
         }
 

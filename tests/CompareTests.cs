@@ -38,6 +38,8 @@ create view w as select 1 as a");
                     rows.Select(p => (p.Key, p.Value)).ToArray());
                 Assert.Contains(ds.Tables["其他对象对比情况"].Rows.Cast<DataRow>(), r => (string)r["对比说明"] == "库2没有 V v");
                 Assert.Equal(1, ds.Tables["库2的数据库其他对象"].Rows.Count);
+                // 库2与库1用同一版本的脚本
+                Assert.Equal(ver == "2005", get<string>(f, "cmdsql").Contains("from sys.objects"));
                 f.Close();
             }
             var g = connected("sqlt_c1", "sqlt_c1");

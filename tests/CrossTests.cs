@@ -66,10 +66,13 @@ create table only2 (z int)");
             var before = new DataTable();
             get<DataGrid>(f, "dataGrid1").DataSource = before;
             get<DataGrid>(f, "dataGrid2").DataSource = before;
+            get<DataGrid>(f, "dataGrid3").DataSource = before;
             click(f, "tsbutsp");
             click(f, "tsbut03");
+            click(f, "tsbut06");
             Assert.Same(before, get<DataGrid>(f, "dataGrid1").DataSource);
             Assert.Same(before, get<DataGrid>(f, "dataGrid2").DataSource);
+            Assert.Same(before, get<DataGrid>(f, "dataGrid3").DataSource);
             f.Close();
         }
     }

@@ -37,7 +37,11 @@ namespace tests
             click(f, "butload");
             Assert.True(wait(() => get<ComboBox>(f, "comboBox1").Items.Contains("sqlt_b") && !busy(f)));
             click(f, "button1");
-            Assert.True(wait(() => get<ComboBox>(f, "comboBox2").Items.Contains("sqlt_a")));
+            Assert.True(wait(() => get<ComboBox>(f, "comboBox2").Items.Contains("sqlt_a") && !busy(f)));
+            // 连接断开时 load 显示错误, 程序不退出
+            sql("master", "select pg_terminate_backend(pid) from pg_stat_activity where datname = 'sqlt_a'");
+            click(f, "butload");
+            Assert.True(wait(() => text(f, "tss1").Contains("terminating connection") && !busy(f)), text(f, "tss1"));
             f.Close();
         }
 
@@ -52,6 +56,14 @@ namespace tests
             click(f, "tsbutfx2");
             Assert.Equal("完成", text(f, "tslmsg"));
             Assert.Equal(0, sql("sqlt_b", "select name from sysobjects where name = 'parsed_only'").Rows.Count);
+            // 库2分析出错: 显示错误, 并且之后的执行不再只做分析
+            set(f, "txtsql", "selec 1");
+            click(f, "tsbutfx2");
+            Assert.Contains("syntax error", text(f, "tss1"));
+            set(f, "txtsql", "create table after_parse (a int)");
+            answer(DialogResult.OK);
+            click(f, "toolStripButton1");
+            Assert.Equal(1, sql("sqlt_b", "select name from sysobjects where name = 'after_parse'").Rows.Count);
             f.Close();
         }
 
@@ -63,6 +75,10 @@ namespace tests
             answer(DialogResult.OK);
             click(f, "tssrun1");
             Assert.Equal(0L, ((DataSet)get<DataGrid>(f, "dataGrid4").DataSource).Tables[0].Rows[0]["n"]);
+            set(f, "txtsql", "selec 1");
+            answer(DialogResult.OK);
+            click(f, "tssrun1");
+            Assert.Contains("syntax error", text(f, "tss1"));
             set(f, "txtsql", "create table ran (a int)");
             answer(DialogResult.Cancel);
             click(f, "toolStripButton1");
