@@ -415,10 +415,10 @@ namespace sqlctrol
                 mydt11.Columns.Add(mydt1.Columns[i].ColumnName, mydt1.Columns[i].DataType);
             }
             int cntrow1 = mydt1.Rows.Count;
-            int cnt2row2 = mydt2.Rows.Count;
+            int cntrow2 = mydt2.Rows.Count;
             if (cntrow1 == 0)
                 return mydt11;
-            if (cnt2row2 == 0)
+            if (cntrow2 == 0)
                 return mydt11;
             tss1.Text = "比较其他对象";
             //行数
@@ -629,7 +629,7 @@ namespace sqlctrol
         }
 
         //比较数据库对象
-        DataTable dbdata1_Runres(string rename)
+        DataTable dbdata1_Runres(string resname)
         {
             SqlDataAdapter sda;
             DataSet ds;
@@ -641,11 +641,11 @@ namespace sqlctrol
                 //检测版本，如果选择2005，调用2005的sql
                 if (cmbver1.Text == "2005")
                 {
-                    cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(rename + "2005");
+                    cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(resname + "2005");
                 }
                 else
                 {
-                    cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(rename);
+                    cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(resname);
                 }
                 ds = new DataSet();
                 mycmd = new SqlCommand(cmdsql, mycon1);
@@ -711,7 +711,7 @@ namespace sqlctrol
             return null;
         }
 
-        DataTable dbdata2_Runres(string rename)
+        DataTable dbdata2_Runres(string resname)
         {
 
             SqlDataAdapter sda;
@@ -724,9 +724,9 @@ namespace sqlctrol
                 //与库1相同,选择2005时调用2005的sql
                 if (cmbver1.Text == "2005")
                 {
-                    rename += "2005";
+                    resname += "2005";
                 }
-                cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(rename);
+                cmdsql = sqlctrol.Properties.Resources.ResourceManager.GetString(resname);
                 ds = new DataSet();
                 mycmd = new SqlCommand(cmdsql, mycon2);
                 mycmd.CommandTimeout = 0;
@@ -747,7 +747,7 @@ namespace sqlctrol
         /// users, passwords and databases. These scripts therefore reach database 2 from server 1.
         /// Returns null when the script is missing or empty, or connection 1 is not open.
         /// </summary>
-        DataTable dbdata_Runres(string rename)
+        DataTable dbdata_Runres(string resname)
         {
             SqlDataAdapter sda;
             DataSet ds;
@@ -755,15 +755,15 @@ namespace sqlctrol
             //检测版本，如果选择2005，调用2005的sql
             if (cmbver1.Text == "2005")
             {
-                rename += "2005";
+                resname += "2005";
                 // repcmdsql reads form controls, so it runs through Invoke on the UI thread. The
                 // script name is passed as sender, and cmdsql holds the result when Invoke
                 // returns.
-                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), rename, null);
+                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), resname, null);
             }
             else
             {
-                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), rename, null);
+                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), resname, null);
             }
             if (!string.IsNullOrEmpty(cmdsql))
             {
