@@ -484,13 +484,13 @@ namespace sqlctrol
                 return mydt11;
             tss1.Text = "比较表结构";
             tss1.Owner.Refresh();
-            string a, b, c, d, e, f,g,h;
+            string keyfilter, scalefilter, lenfilter, nullfilter, defaultfilter, pkfilter, identityfilter, coltype;
             for (i = 0; i < cnrow1; i++)
             {
                 // The table name and column name are the key for every check below. Single quotes
                 // are doubled, as DataTable.Select filter syntax requires for a quoted value. For
                 // example, O'x becomes 'O''x'.
-                a = "表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'","''") + "' and 字段名='" + mydt1.Rows[i]["字段名"].ToString().Replace("'","''") + "' ";
+                keyfilter = "表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'","''") + "' and 字段名='" + mydt1.Rows[i]["字段名"].ToString().Replace("'","''") + "' ";
                 //表是否存在
                 if (mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'", "''") + "'").Length == 0)
                 {
@@ -508,7 +508,7 @@ namespace sqlctrol
                 }
                
                 //字段是否存在
-                if (mydt2.Select(a).Length == 0)
+                if (mydt2.Select(keyfilter).Length == 0)
                 {
                     // The array has one slot more than the column count, so the extra value at cnt
                     // + 1 fills the trailing "库二信息" column. As database 2 has no such column, that
@@ -527,13 +527,13 @@ namespace sqlctrol
                 }
                 //其他属性比较
                 //小数位数
-                b = a + " and 小数位数=" + (mydt1.Rows[i]["小数位数"].ToString() == "" ? "0" : mydt1.Rows[i]["小数位数"].ToString());
-                c = a + " and 长度=" + (mydt1.Rows[i]["长度"].ToString() == "" ? "0" : mydt1.Rows[i]["长度"].ToString());
-                d = a + " and 允许空=" + mydt1.Rows[i]["允许空"].ToString();
-                e = a + " and 默认值='" + mydt1.Rows[i]["默认值"].ToString().Replace("'","''") + "'";
-                f = a + " and 主键=" + mydt1.Rows[i]["主键"].ToString();
-                g = a + " and 标识=" + mydt1.Rows[i]["标识"];
-                h = mydt1.Rows[i]["类型"].ToString();
+                scalefilter = keyfilter + " and 小数位数=" + (mydt1.Rows[i]["小数位数"].ToString() == "" ? "0" : mydt1.Rows[i]["小数位数"].ToString());
+                lenfilter = keyfilter + " and 长度=" + (mydt1.Rows[i]["长度"].ToString() == "" ? "0" : mydt1.Rows[i]["长度"].ToString());
+                nullfilter = keyfilter + " and 允许空=" + mydt1.Rows[i]["允许空"].ToString();
+                defaultfilter = keyfilter + " and 默认值='" + mydt1.Rows[i]["默认值"].ToString().Replace("'","''") + "'";
+                pkfilter = keyfilter + " and 主键=" + mydt1.Rows[i]["主键"].ToString();
+                identityfilter = keyfilter + " and 标识=" + mydt1.Rows[i]["标识"];
+                coltype = mydt1.Rows[i]["类型"].ToString();
                 if (mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'", "''") + "' and 字段名='" + mydt1.Rows[i]["字段名"].ToString().Replace("'", "''") + "' and 类型='" + mydt1.Rows[i]["类型"].ToString() + "'").Length == 0)
                 {
                     object[] dr1 = new object[cnt + 2];
@@ -542,13 +542,13 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select(a)[0]["类型"];
+                    dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["类型"];
                     mydt11.Rows.Add(dr1);
                 }
                 //字符和占用长度比较,text和image没有长度
-                if (h !="text" && h !="image")
+                if (coltype !="text" && coltype !="image")
                 {
-                    if (mydt2.Select(c).Length == 0)
+                    if (mydt2.Select(lenfilter).Length == 0)
                     {
                         object[] dr1 = new object[cnt + 2];
                         dr1[0] = "库2指标长度不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -556,14 +556,14 @@ namespace sqlctrol
                         {
                             dr1[j + 1] = mydt1.Rows[i][j]; ;
                         }
-                        dr1[cnt + 1] = mydt2.Select(a)[0]["长度"];
+                        dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["长度"];
                         mydt11.Rows.Add(dr1);
                     }
                 }
                 //小数
-                if (h =="decimal" || h =="numeric")
+                if (coltype =="decimal" || coltype =="numeric")
                 {
-                    if (mydt2.Select(b).Length == 0)
+                    if (mydt2.Select(scalefilter).Length == 0)
                     {
                         object[] dr1 = new object[cnt + 2];
                         dr1[0] = "库2小数位数不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -571,12 +571,12 @@ namespace sqlctrol
                         {
                             dr1[j + 1] = mydt1.Rows[i][j]; ;
                         }
-                        dr1[cnt + 1] = mydt2.Select(a)[0]["小数位数"];
+                        dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["小数位数"];
                         mydt11.Rows.Add(dr1);
                     }
                 }
                 //允许
-                if (mydt2.Select(d).Length==0)
+                if (mydt2.Select(nullfilter).Length==0)
                 {
                     object[] dr1 = new object[cnt + 2];
                     dr1[0] = "库2允许空不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -584,11 +584,11 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select(a)[0]["允许空"];
+                    dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["允许空"];
                     mydt11.Rows.Add(dr1);
                 }
                 //默认值
-                if (mydt2.Select(e).Length == 0)
+                if (mydt2.Select(defaultfilter).Length == 0)
                 {
                     object[] dr1 = new object[cnt + 2];
                     dr1[0] = "库2默认值不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -596,11 +596,11 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select(a)[0]["默认值"];
+                    dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["默认值"];
                     mydt11.Rows.Add(dr1);
                 }
                 //主键
-                if (mydt2.Select(f).Length == 0)
+                if (mydt2.Select(pkfilter).Length == 0)
                 {
                     object[] dr1 = new object[cnt + 2];
                     dr1[0] = "库2主键不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -608,11 +608,11 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select(a)[0]["主键"];
+                    dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["主键"];
                     mydt11.Rows.Add(dr1);
                 }
                 //标识
-                if (mydt2.Select(g).Length == 0)
+                if (mydt2.Select(identityfilter).Length == 0)
                 {
                     object[] dr1 = new object[cnt + 2];
                     dr1[0] = "库2标识不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
@@ -620,7 +620,7 @@ namespace sqlctrol
                     {
                         dr1[j + 1] = mydt1.Rows[i][j]; ;
                     }
-                    dr1[cnt + 1] = mydt2.Select(a)[0]["标识"];
+                    dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["标识"];
                     mydt11.Rows.Add(dr1);
                 }
 
