@@ -432,7 +432,7 @@ namespace sqlctrol
                     int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     mydt11.Rows.Add(dr1);
                 }
@@ -446,7 +446,7 @@ namespace sqlctrol
                         int j;
                         for (j = 0; j < cnt; j++)
                         {
-                            dr1[j + 1] = mydt1.Rows[i][j]; ;
+                            dr1[j + 1] = mydt1.Rows[i][j];
                         }
                         mydt11.Rows.Add(dr1);
                     }
@@ -499,7 +499,7 @@ namespace sqlctrol
                     int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     mydt11.Rows.Add(dr1);
                     // When the whole table is missing from database 2, only one row is reported
@@ -519,7 +519,7 @@ namespace sqlctrol
                     int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select("表名='" + mydt1.Rows[i]["表名"].ToString().Replace("'", "''") + "'")[0]["schema_ver"];
                     mydt11.Rows.Add(dr1);
@@ -540,7 +540,7 @@ namespace sqlctrol
                     dr1[0] = "库2指标类型不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["类型"];
                     mydt11.Rows.Add(dr1);
@@ -554,7 +554,7 @@ namespace sqlctrol
                         dr1[0] = "库2指标长度不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                         for (j = 0; j < cnt; j++)
                         {
-                            dr1[j + 1] = mydt1.Rows[i][j]; ;
+                            dr1[j + 1] = mydt1.Rows[i][j];
                         }
                         dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["长度"];
                         mydt11.Rows.Add(dr1);
@@ -569,7 +569,7 @@ namespace sqlctrol
                         dr1[0] = "库2小数位数不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                         for (j = 0; j < cnt; j++)
                         {
-                            dr1[j + 1] = mydt1.Rows[i][j]; ;
+                            dr1[j + 1] = mydt1.Rows[i][j];
                         }
                         dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["小数位数"];
                         mydt11.Rows.Add(dr1);
@@ -582,7 +582,7 @@ namespace sqlctrol
                     dr1[0] = "库2允许空不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["允许空"];
                     mydt11.Rows.Add(dr1);
@@ -594,7 +594,7 @@ namespace sqlctrol
                     dr1[0] = "库2默认值不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["默认值"];
                     mydt11.Rows.Add(dr1);
@@ -606,7 +606,7 @@ namespace sqlctrol
                     dr1[0] = "库2主键不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["主键"];
                     mydt11.Rows.Add(dr1);
@@ -618,7 +618,7 @@ namespace sqlctrol
                     dr1[0] = "库2标识不一致 " + mydt1.Rows[i]["字段名"].ToString(); int j;
                     for (j = 0; j < cnt; j++)
                     {
-                        dr1[j + 1] = mydt1.Rows[i][j]; ;
+                        dr1[j + 1] = mydt1.Rows[i][j];
                     }
                     dr1[cnt + 1] = mydt2.Select(keyfilter)[0]["标识"];
                     mydt11.Rows.Add(dr1);
