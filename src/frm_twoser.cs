@@ -759,11 +759,11 @@ namespace sqlctrol
                 // repcmdsql reads form controls, so it runs through Invoke on the UI thread. The
                 // script name is passed as sender, and cmdsql holds the result when Invoke
                 // returns.
-                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), resname, null);
+                this.Invoke(new System.EventHandler(repcmdsql), resname, null);
             }
             else
             {
-                this.Invoke(new System.ComponentModel.HandledEventHandler(repcmdsql), resname, null);
+                this.Invoke(new System.EventHandler(repcmdsql), resname, null);
             }
             if (!string.IsNullOrEmpty(cmdsql))
             {
