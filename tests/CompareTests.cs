@@ -20,7 +20,7 @@ create view w as select 1 as a");
         }
 
         [Fact]
-        public void j7_compare_databases_lists_each_difference()
+        public void compare_databases_lists_each_difference()
         {
             foreach (string ver in new[] { "", "2005" })
             {

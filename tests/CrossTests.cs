@@ -30,7 +30,7 @@ create table only2 (z int)");
         }
 
         [Fact]
-        public void j8_compare_procedures()
+        public void compare_procedures()
         {
             var f = connected("sqlt_p1", "sqlt_p2");
             Assert.Equal(new[] { "内容不同|diffp", "库2没有|onlyp" }, run(f, 2, "tsbutsp", "dataGrid1", "比较结果", "存储过程"));
@@ -38,7 +38,7 @@ create table only2 (z int)");
         }
 
         [Fact]
-        public void j9_compare_tables_simple()
+        public void compare_tables_simple()
         {
             var f = connected("sqlt_p1", "sqlt_p2");
             Assert.Equal(new[] { "列不同|t|b", "库1没有表|only2|", "库2没有列|t|extra" }, run(f, 3, "tsbut03", "dataGrid2", "比较结果", "表名", "字段名"));
@@ -46,7 +46,7 @@ create table only2 (z int)");
         }
 
         [Fact]
-        public void j10_compare_tables_detailed_takes_2005_script()
+        public void compare_tables_detailed_takes_2005_script()
         {
             foreach (string ver in new[] { "", "2005" })
             {

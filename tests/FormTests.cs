@@ -11,7 +11,7 @@ namespace tests
     public class FormTests
     {
         [Fact]
-        public void j1_start_shows_seven_tabs_and_version()
+        public void start_shows_seven_tabs_and_version()
         {
             var f = open();
             Assert.Equal(7, get<TabControl>(f, "tabControl1").TabPages.Count);
@@ -20,7 +20,7 @@ namespace tests
         }
 
         [Fact]
-        public void j6_swap_exchanges_both_sides()
+        public void swap_exchanges_both_sides()
         {
             var f = open();
             set(f, "txtfwq", "s1"); set(f, "txtuser", "u1"); set(f, "txtpwd", "p1"); set(f, "comboBox1", "d1");
@@ -34,7 +34,7 @@ namespace tests
         static readonly string[] boxes = { "txtfwq", "txtfwq2", "txtpwd", "txtpwd2", "txtuser", "txtuser2", "comboBox1", "comboBox2" };
 
         [Fact]
-        public void j16_settings_are_saved_protected_and_loaded()
+        public void settings_are_saved_protected_and_loaded()
         {
             var f = open();
             foreach (string n in boxes) set(f, n, "v_" + n);
@@ -60,7 +60,7 @@ namespace tests
         }
 
         [Fact]
-        public void j17_link_goes_to_the_url_opener()
+        public void link_goes_to_the_url_opener()
         {
             string got = Path.GetTempFileName(), script = got + ".sh";
             File.WriteAllText(script, "#!/bin/sh\necho \"$1\" > " + got + "\n");

@@ -14,7 +14,7 @@ namespace tests
         }
 
         [Fact]
-        public void j2_j3_connect_good_wrong_and_empty()
+        public void connect_good_wrong_and_empty()
         {
             var f = connected("sqlt_a", "sqlt_b");
             set(f, "txtpwd", "wrong");
@@ -31,7 +31,7 @@ namespace tests
         }
 
         [Fact]
-        public void j4_j5_load_lists_databases()
+        public void load_lists_databases()
         {
             var f = connected("sqlt_a", "sqlt_b");
             click(f, "butload");
@@ -46,7 +46,7 @@ namespace tests
         }
 
         [Fact]
-        public void j11_j13_check_sql_only_parses()
+        public void check_sql_only_parses()
         {
             var f = connected("sqlt_a", "sqlt_b");
             set(f, "txtsql", "selec 1");
@@ -68,7 +68,7 @@ namespace tests
         }
 
         [Fact]
-        public void j12_j14_run_sql_after_ok_only()
+        public void run_sql_after_ok_only()
         {
             var f = connected("sqlt_a", "sqlt_b");
             set(f, "txtsql", "select count(*) as n from t1");
@@ -90,7 +90,7 @@ namespace tests
         }
 
         [Fact]
-        public void j15_menu_scripts_run_and_return_rows()
+        public void menu_scripts_run_and_return_rows()
         {
             var f = connected("sqlt_a", "sqlt_b");
             for (int i = 1; i <= 7; i++)
